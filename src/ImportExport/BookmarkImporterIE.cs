@@ -47,7 +47,7 @@ namespace BookMarkManager.ImportExport
             string text = File.ReadAllText(file);
 
             string[] splitted = text.Split(new char[] { '\n' });
-            String url = splitted[1];
+            String url = splitted[1].TrimEnd('\r');
             DataRow rowBookmark = dtFavoriti.NewRow();
             rowBookmark["IdParentCategory"] = DBNull.Value;
             rowBookmark["IdCategory"] = idCategory;
