@@ -67,6 +67,7 @@ namespace BookMarkManager
             // 
             this.splitLeft.Dock = DockStyle.Fill;
             this.splitLeft.Orientation = Orientation.Horizontal;
+            this.splitLeft.Size = new Size(420, 676);
             this.splitLeft.SplitterDistance = 250;
             this.categoryManager.Dock = DockStyle.Fill;
             this.categoryManager.ChangeCategory += new EventHandler(this.categoryManager_ChangeCategory);
@@ -91,6 +92,7 @@ namespace BookMarkManager
             // splitMain
             // 
             this.splitMain.Dock = DockStyle.Fill;
+            this.splitMain.Size = new Size(820, 676);
             this.splitMain.SplitterDistance = 420;
             this.splitMain.Panel1.Controls.Add(this.splitLeft);
             this.splitMain.Panel2.Controls.Add(this.gridPage);
