@@ -10,9 +10,37 @@ namespace BookMarkManager.DataLayer
     /// </summary>
     public class BookMark : DataSet
     {
-        public class BookmarksDataTable : DataTable
+        /// <summary>
+        /// A table whose rows are of the typed row class TRow.
+        /// </summary>
+        public class TypedTable<TRow> : DataTable where TRow : DataRow
         {
-            public BookmarksDataTable() : base("Bookmarks")
+            private readonly Func<DataRowBuilder, TRow> newRow;
+
+            protected TypedTable(string name, Func<DataRowBuilder, TRow> newRow) : base(name)
+            {
+                this.newRow = newRow;
+            }
+
+            public TRow this[int index]
+            {
+                get { return (TRow)Rows[index]; }
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(TRow);
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return newRow(builder);
+            }
+        }
+
+        public class BookmarksDataTable : TypedTable<BookmarksRow>
+        {
+            public BookmarksDataTable() : base("Bookmarks", builder => new BookmarksRow(builder))
             {
                 Columns.Add("Id", typeof(Guid));
                 Columns.Add("URL", typeof(string));
@@ -29,24 +57,9 @@ namespace BookMarkManager.DataLayer
                 Columns.Add("Password", typeof(string));
             }
 
-            public BookmarksRow this[int index]
-            {
-                get { return (BookmarksRow)Rows[index]; }
-            }
-
             public BookmarksRow NewBookmarksRow()
             {
                 return (BookmarksRow)NewRow();
-            }
-
-            protected override Type GetRowType()
-            {
-                return typeof(BookmarksRow);
-            }
-
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
-            {
-                return new BookmarksRow(builder);
             }
         }
 
@@ -83,9 +96,9 @@ namespace BookMarkManager.DataLayer
             public bool IsPasswordNull() { return IsNull("Password"); }
         }
 
-        public class CategoriesDataTable : DataTable
+        public class CategoriesDataTable : TypedTable<CategoriesRow>
         {
-            public CategoriesDataTable() : base("Categories")
+            public CategoriesDataTable() : base("Categories", builder => new CategoriesRow(builder))
             {
                 Columns.Add("Id", typeof(Guid));
                 Columns.Add("Name", typeof(string));
@@ -93,24 +106,9 @@ namespace BookMarkManager.DataLayer
                 Columns.Add("IdUser", typeof(Guid));
             }
 
-            public CategoriesRow this[int index]
-            {
-                get { return (CategoriesRow)Rows[index]; }
-            }
-
             public CategoriesRow NewCategoriesRow()
             {
                 return (CategoriesRow)NewRow();
-            }
-
-            protected override Type GetRowType()
-            {
-                return typeof(CategoriesRow);
-            }
-
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
-            {
-                return new CategoriesRow(builder);
             }
         }
 
