@@ -78,7 +78,7 @@ namespace BookMarkManager
             this.splitLeft.Panel1.Controls.Add(this.categoryManager);
             this.splitLeft.Panel2.Controls.Add(this.bookmarksControl);
             // 
-            // gridPage: the open page's form fields, whose values can be typed in
+            // gridPage: the open page's form fields, whose values can be typed in and boxes ticked
             // 
             this.gridPage.AllowUserToAddRows = false;
             this.gridPage.AllowUserToDeleteRows = false;
@@ -173,7 +173,7 @@ namespace BookMarkManager
         private void gridPage_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
             foreach (DataGridViewColumn column in gridPage.Columns)
-                column.ReadOnly = column.DataPropertyName != "defaultValue";
+                column.ReadOnly = column.DataPropertyName != "defaultValue" && column.DataPropertyName != "Checked";
         }
 
         private void gridPage_CellEndEdit(object sender, DataGridViewCellEventArgs e)

@@ -40,6 +40,7 @@ namespace BookMarkManager.Classes
             dtData.Columns.Add("Id", typeof(String));
             dtData.Columns.Add("ItemInfo", typeof(String));
             dtData.Columns.Add("defaultValue", typeof(String));
+            dtData.Columns.Add("Checked", typeof(bool));
 
             ParseDocument(dtData, document);
 
@@ -84,6 +85,7 @@ namespace BookMarkManager.Classes
                             row["ItemInfo"] = itemInfo;
                             if (value != null)
                                 row["defaultValue"] = value;
+                            row["Checked"] = inputElem.@checked;
                             dt.Rows.Add(row);
 
                         }
@@ -152,6 +154,9 @@ namespace BookMarkManager.Classes
                 else if (type == "radio" || type == "checkbox")
                 {
                     elem.value = defaultValue;
+                    // A form recorded before the Checked column existed leaves the box as it is.
+                    if (dtData.Columns.Contains("Checked"))
+                        elem.@checked = row["Checked"].Equals(true);
                 }
             }
         }

@@ -209,8 +209,8 @@ namespace BookMarkManager.Controls
         private void grigliaBookmarks_Resize(object sender, EventArgs e)
         {
             // The 20 pixels leave room for the vertical scroll bar, so the single visible column
-            // fills the grid's width.
-            colName.Width = grigliaBookmarks.Width - 20;
+            // fills the grid's width; a narrower grid keeps the column at its minimum width.
+            colName.Width = Math.Max(colName.MinimumWidth, grigliaBookmarks.Width - 20);
         }
 
         private void nameToolStripMenuItem_Click(object sender, EventArgs e)
@@ -311,10 +311,6 @@ namespace BookMarkManager.Controls
         {
             int indexCol = e.ColumnIndex;
             int indexRow = e.RowIndex;
-            Brush backNames = new SolidBrush(SkinBkmGrid.ColorBkgName);
-            Brush ForeNames = new SolidBrush(SkinBkmGrid.ColorForeName);
-            Brush ForeUrl = new SolidBrush(SkinBkmGrid.ColorForeUrl);
-            Brush ForeOther = new SolidBrush(SkinBkmGrid.ColorForeOther);
             bool paintName = true;
             bool paintUrl = true;
             bool PaintOther = true;
@@ -326,6 +322,10 @@ namespace BookMarkManager.Controls
 
             if ((e.State & DataGridViewElementStates.Displayed) != DataGridViewElementStates.Displayed)
                 return;
+            Brush backNames = new SolidBrush(SkinBkmGrid.ColorBkgName);
+            Brush ForeNames = new SolidBrush(SkinBkmGrid.ColorForeName);
+            Brush ForeUrl = new SolidBrush(SkinBkmGrid.ColorForeUrl);
+            Brush ForeOther = new SolidBrush(SkinBkmGrid.ColorForeOther);
             // The frame is inset by one pixel and shrunk by four, so it sits inside the grid lines
             // drawn on the cell's bottom and right edges.
             Rectangle rec = new Rectangle(e.CellBounds.X + 1, e.CellBounds.Y + 1, e.CellBounds.Width - 4, e.CellBounds.Height - 4);
@@ -333,7 +333,10 @@ namespace BookMarkManager.Controls
             Brush gridBrush = new SolidBrush(this.grigliaBookmarks.GridColor);
             Brush backBrush = new SolidBrush(e.CellStyle.BackColor); ;
             if ((e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
+            {
+                backBrush.Dispose();
                 backBrush = new SolidBrush(e.CellStyle.SelectionBackColor);
+            }
 
             using (Pen gridLinePen = new Pen(gridBrush))
             {
@@ -342,7 +345,7 @@ namespace BookMarkManager.Controls
                 e.Graphics.DrawLine(gridLinePen, e.CellBounds.Left, e.CellBounds.Bottom - 1, e.CellBounds.Right - 1, e.CellBounds.Bottom - 1);
                 e.Graphics.DrawLine(gridLinePen, e.CellBounds.Right - 1, e.CellBounds.Top, e.CellBounds.Right - 1, e.CellBounds.Bottom);
 
-                Pen pencil = new Pen(new SolidBrush(SkinBkmGrid.ColorBorder));
+                Pen pencil = new Pen(SkinBkmGrid.ColorBorder);
                 e.Graphics.DrawRectangle(pencil, rec);
 
                 // Every visible cell draws the whole bookmark (name, address, stats) from its
@@ -393,6 +396,8 @@ namespace BookMarkManager.Controls
                     e.Graphics.DrawString(Extended, e.CellStyle.Font, ForeOther, areaExtended, fmt);
                     posyStart = posyStart + heightExtended + 2;
                 }
+                fmt.Dispose();
+                pencil.Dispose();
                 // Row height follows the measured text (name, address and the stats line) plus 15
                 // pixels of padding. For example, three lines of 13 pixels each give 39 + 15 = 54.
                 // It is set while painting because the grid cannot know the height of text drawn
@@ -404,6 +409,10 @@ namespace BookMarkManager.Controls
             }
             gridBrush.Dispose();
             backBrush.Dispose();
+            backNames.Dispose();
+            ForeNames.Dispose();
+            ForeUrl.Dispose();
+            ForeOther.Dispose();
         }
 
         private void btnAuithenticationBox_Click(object sender, EventArgs e)

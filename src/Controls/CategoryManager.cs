@@ -66,6 +66,7 @@ namespace BookMarkManager.Controls
             this.treeCategories.Data = data;
             this.treeCategories.LoadData();
             this.txtCategory.AutoCompleteMode = AutoCompleteMode.Suggest;
+            this.txtCategory.AutoCompleteCustomSource.Clear();
             this.txtCategory.AutoCompleteCustomSource.AddRange(this.treeCategories.CategoryNames.ToArray());
 
             ExpandNodes();

@@ -548,13 +548,9 @@ namespace BookMarkManager.Controls
             {
                 Result[] results = response.Results;
                
-                // Totals are only overwritten when the source reports more than zero hits, so an
-                // empty response leaves the previous query's totals on screen.
-                if (response.Total>0)
-                {
-                    SourceTotals = response.Source.ToString();
-                    TotalResults = response.Total.ToString();
-                }
+                // Totals are overwritten by every response, so a query with no hits shows 0.
+                SourceTotals = response.Source.ToString();
+                TotalResults = response.Total.ToString();
 
                 foreach (Result result in results)
                 {
@@ -597,10 +593,9 @@ namespace BookMarkManager.Controls
 
         private void btnNextOffset_Click(object sender, EventArgs e)
         {
-            // The offset moves by one result, not by a page of ResultsForSearch, so each click
-            // shifts the returned window by a single position; the setter also refreshes the
-            // offset label.
-            CurrentOffset += 1;
+            // The offset moves by a page of ResultsForSearch results; the setter also refreshes
+            // the offset label.
+            CurrentOffset += ResultsForSearch;
             executeQuery();
            
 
@@ -612,7 +607,7 @@ namespace BookMarkManager.Controls
             if (CurrentOffset == 0)
                 return;
 
-            CurrentOffset -= 1;
+            CurrentOffset -= ResultsForSearch;
             executeQuery();
         }
 
@@ -646,7 +641,10 @@ namespace BookMarkManager.Controls
 
                       // If it is a selected cell, adjust the back color accordingly
                       if ((e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
+                      {
+                          backColorBrush.Dispose();
                           backColorBrush = new SolidBrush(e.CellStyle.SelectionBackColor);
+                      }
 
                       using (Pen gridLinePen = new Pen(gridBrush))
                       {
@@ -744,6 +742,7 @@ namespace BookMarkManager.Controls
                               e.Graphics.DrawString(searchTags, e.CellStyle.Font, txtSearchTagsBrush, recSearchTags, strformat);
                               rowTop = rowTop + searchTagsHeight + 4;
                           }
+                          strformat.Dispose();
 
                           // The row height is recomputed on every paint from the four measured
                           // text blocks plus 15 pixels of padding; for blocks of 13, 26, 13 and 13
@@ -797,10 +796,10 @@ namespace BookMarkManager.Controls
             {
                 if (griglia.DataSource != null && griglia.SelectedRows.Count > 0)
                 {
-                    // The address passed on is the DisplayUrl column, not Url. A row whose
-                    // DisplayUrl was empty holds DBNull, the cast throws, and the catch below
-                    // drops the navigation silently.
-                    string url = (string)((DataRowView)griglia.SelectedRows[0].DataBoundItem).Row["DisplayUrl"];
+                    // The address passed on is the Url column; DisplayUrl is only shown. A row whose
+                    // Url was empty holds DBNull, the cast throws, and the catch below drops the
+                    // navigation silently.
+                    string url = (string)((DataRowView)griglia.SelectedRows[0].DataBoundItem).Row["Url"];
 
                     UrlEventArgs objArgs = new UrlEventArgs(url);
 
@@ -858,8 +857,7 @@ namespace BookMarkManager.Controls
 
         private void cmdStartStopNavigation_Click(object sender, EventArgs e)
         {
-            // Auto navigation is refused on an empty grid, because the tick handler reads
-            // CurrentRow without a null check.
+            // Auto navigation is refused on an empty grid, which has no row to step through.
             if (griglia.Rows.Count == 0) {
                 MessageBox.Show("No items","Scroll result",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
                 return;
@@ -887,10 +885,10 @@ namespace BookMarkManager.Controls
         private void timerAutoNavigation_Tick(object sender, EventArgs e)
         {
             NavigateAfter();
-            // When auto navigation reaches the last row the timer is toggled off through
-            // StartStopNavigation so the button text switches back as well. CurrentRow must not be
-            // null here, since it is read without a check.
-            if (griglia.CurrentRow.Index == griglia.Rows.Count-1) StartStopNavigation();
+            // When auto navigation reaches the last row, or a new search left no current row, the
+            // timer is toggled off through StartStopNavigation so the button text switches back
+            // as well.
+            if (griglia.CurrentRow == null || griglia.CurrentRow.Index == griglia.Rows.Count-1) StartStopNavigation();
         }
 
         private void cmbSafe_SelectedIndexChanged(object sender, EventArgs e)

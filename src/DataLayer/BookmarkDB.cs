@@ -479,11 +479,12 @@ namespace BookMarkManager.DataLayer
             cnn.Open();
             String SQLquery =
                 "SELECT * FROM Bookmarks " +
-                " WHERE IdCategory = @IdCategory " +
+                " WHERE IdCategory IS @IdCategory " +
                 " ORDER BY Name";
 
             cmd = new SQLiteCommand(SQLquery, cnn);
-            // Guid.Empty is sent as DBNull rather than as the all-zero Guid string.
+            // Guid.Empty is sent as DBNull rather than as the all-zero Guid string, and IS matches
+            // it to the bookmarks that have no category.
             if (idCategory!= Guid.Empty) cmd.Parameters.AddWithValue("IdCategory", idCategory.ToString()); else
                 cmd.Parameters.AddWithValue("IdCategory", System.DBNull.Value);
             dataAdapter = new SQLiteDataAdapter(cmd);

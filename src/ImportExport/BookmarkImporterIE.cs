@@ -33,7 +33,7 @@ namespace BookMarkManager.ImportExport
             {
                 GetBookmark(item, idCategory);
             }
-            string[] files = Directory.GetFiles(path);
+            string[] files = Directory.GetFiles(path, "*.url");
             foreach (string item in files)
             {
                 ParseBookmark(idCategory, name, item);
@@ -47,6 +47,8 @@ namespace BookMarkManager.ImportExport
             string text = File.ReadAllText(file);
 
             string[] splitted = text.Split(new char[] { '\n' });
+            if (splitted.Length < 2)
+                return;
             String url = splitted[1].TrimEnd('\r');
             DataRow rowBookmark = dtFavoriti.NewRow();
             rowBookmark["IdParentCategory"] = DBNull.Value;
@@ -54,10 +56,12 @@ namespace BookMarkManager.ImportExport
             rowBookmark["IdBookmark"] = idBook;
             rowBookmark["CategoryName"] = category;
             rowBookmark["Bookmark"] = bookmark;
-            if (url.StartsWith("BASEURL"))
+            if (url.StartsWith("BASEURL="))
                 url = url.Substring("BASEURL=".Length);
-            else
+            else if (url.StartsWith("URL="))
                 url = url.Substring("URL=".Length);
+            else
+                return;
             rowBookmark["URL"] = url;
 
             dtFavoriti.Rows.Add(rowBookmark);

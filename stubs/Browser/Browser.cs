@@ -22,6 +22,7 @@ namespace mshtml
         string type { get; }
         string name { get; }
         string value { get; set; }
+        bool @checked { get; set; }
     }
 
     public interface IHTMLFramesCollection2
@@ -42,6 +43,7 @@ namespace mshtml
         public string id { get; set; }
         public string name { get; set; }
         public string value { get; set; }
+        public bool @checked { get; set; }
     }
 
     /// <summary>
@@ -52,7 +54,7 @@ namespace mshtml
     {
         private static readonly Regex InputTag = new Regex(@"<input\b([^>]*)>", RegexOptions.IgnoreCase);
         private static readonly Regex FrameTag = new Regex(@"<iframe\b([^>]*)>", RegexOptions.IgnoreCase);
-        private static readonly Regex Attribute = new Regex(@"([\w-]+)\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s>]+))");
+        private static readonly Regex Attribute = new Regex(@"([\w-]+)(?:\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s>]+)))?");
 
         private readonly List<HTMLInputElementClass> elements = new List<HTMLInputElementClass>();
         private readonly List<HTMLDocumentClass> frameDocuments = new List<HTMLDocumentClass>();
@@ -80,6 +82,7 @@ namespace mshtml
                     element.id = id;
                     element.name = name;
                     element.value = value;
+                    element.@checked = attributes.ContainsKey("checked");
                     document.elements.Add(element);
                 }
                 foreach (Match tag in FrameTag.Matches(html))

@@ -5,7 +5,8 @@ It listens on 127.0.0.1 at the port given as its one argument, answers the SOAP 
 (document/literal, namespace urn:bookmarkmanager:search) and serves the HTML pages of the
 folder pages/ beside it over plain HTTP at /pages/NAME. A search matches the query's words,
 ignoring case, in each page's title and text; Total is the number of matching pages, and the
-answer holds Count of them from Offset.
+answer holds Count of them from Offset. A result's DisplayUrl is its Url without the scheme,
+as a results page shows it.
 """
 import html
 import os
@@ -48,7 +49,7 @@ def field(request, name, default=""):
 def answer(total, results):
     items = "".join(
         "<Result><Title>%s</Title><Description>%s</Description><Url>%s</Url><DisplayUrl>%s</DisplayUrl></Result>"
-        % (escape(title), escape(text[:200]), escape(url), escape(url)) for title, text, url in results)
+        % (escape(title), escape(text[:200]), escape(url), escape(url.split("://", 1)[1])) for title, text, url in results)
     return ('<?xml version="1.0" encoding="utf-8"?>'
             '<soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/"><soap:Body>'
             '<SearchResponse xmlns="%s"><SearchResult><Responses><SourceResponse>'

@@ -93,6 +93,8 @@ namespace BookMarkManager.Tests
 
             Assert.Empty(BookmarkDB.Select(news).Rows);
             Assert.Equal(new[] { "Moved" }, Names(BookmarkDB.Select(sport)));
+            BookmarkDB.ChangeCategory(moved.Id, Guid.Empty);
+            Assert.Equal(new[] { "Moved" }, Names(BookmarkDB.Select(Guid.Empty)));
         }
 
         [Fact]
@@ -181,10 +183,13 @@ namespace BookMarkManager.Tests
         }
 
         [Fact]
-        public void TheFolderWalkImportsEachFolderAndUrlFile()
+        public void TheFolderWalkImportsEachFolderAndUrlFileAndSkipsOtherFiles()
         {
             Directory.CreateDirectory(Path.Combine(favorites, "Links"));
             File.WriteAllText(Path.Combine(favorites, "Links", "Mail.url"), "[InternetShortcut]\r\nURL=http://mail.example/\r\n");
+            File.WriteAllText(Path.Combine(favorites, "desktop.ini"), "[.ShellClassInfo]\r\nLocalizedResourceName=Favorites\r\n");
+            File.WriteAllText(Path.Combine(favorites, "Empty.url"), string.Empty);
+            File.WriteAllText(Path.Combine(favorites, "Short.url"), "[InternetShortcut]\r\nUR\r\n");
             File.WriteAllText(Path.Combine(favorites, "Home.url"), "[DEFAULT]\r\nBASEURL=http://home.example/\r\n[InternetShortcut]\r\nURL=http://home.example/\r\n");
             Type importer = typeof(BookmarkImporterIE);
             BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
@@ -202,6 +207,7 @@ namespace BookMarkManager.Tests
             Assert.Equal("http://mail.example/", mail["URL"]);
             Assert.Equal(root["IdCategory"], home["IdCategory"]);
             Assert.Equal("http://home.example/", home["URL"]);
+            Assert.Equal(2, table.Select("Bookmark IS NOT NULL").Length);
         }
     }
 }

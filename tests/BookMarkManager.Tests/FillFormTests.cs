@@ -71,7 +71,7 @@ namespace BookMarkManager.Tests
         public void ARecordedLoginFormIsFilledWhenTheBookmarkIsOpenedAgain()
         {
             Page("frame.html", "<input type='text' name='member'>");
-            string login = Page("login.html", "<input id='user' type='text'><input id='pwd' type='password'><iframe src='frame.html'></iframe>");
+            string login = Page("login.html", "<input id='user' type='text'><input id='pwd' type='password'><input id='keep' type='checkbox'><iframe src='frame.html'></iframe>");
             string other = Page("other.html", "<p>Elsewhere</p>");
             Guid news = AddCategory("News", Guid.Empty);
             AddBookmark("Login", login, news);
@@ -84,15 +84,18 @@ namespace BookMarkManager.Tests
                 window.Navigate(login);
                 window.gridPage.Rows[0].Cells["defaultValue"].Value = "alice";
                 window.gridPage.Rows[1].Cells["defaultValue"].Value = "secret";
-                window.gridPage.Rows[2].Cells["defaultValue"].Value = "club";
+                window.gridPage.Rows[2].Cells["Checked"].Value = true;
+                window.gridPage.Rows[3].Cells["defaultValue"].Value = "club";
                 Call(window, "gridPage_CellEndEdit", null, null);
 
                 Call(window.bookmarksControl, "btnAuithenticationBox_Click", null, EventArgs.Empty);
                 window.Navigate(other);
                 window.Navigate(login);
 
-                Assert.Equal(new[] { "alice", "secret", "club" },
+                Assert.Equal(new[] { "alice", "secret", "", "club" },
                     window.gridPage.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["defaultValue"].Value));
+                Assert.Equal(new object[] { false, false, true, false },
+                    window.gridPage.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Checked"].Value));
                 HTMLDocumentClass page = Open(login);
                 Assert.Null(((IHTMLInputElement)page.getElementById("user")).value);
             }

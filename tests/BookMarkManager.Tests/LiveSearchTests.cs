@@ -107,21 +107,26 @@ namespace BookMarkManager.Tests
         }
 
         [Fact]
-        public void AQueryMatchingNothingLeavesTheGridEmpty()
+        public void AQueryMatchingNothingLeavesTheGridEmptyAndTheTotalZero()
         {
+            Search("garden");
             Search("zeppelin");
 
             Assert.Empty(Grid.Rows);
+            Assert.Equal("0", search.TotalResults);
         }
 
         [Fact]
-        public void TheNextOffsetShiftsTheResultsByOne()
+        public void TheNextAndPreviousOffsetMoveByAPageOfResults()
         {
+            search.ResultsForSearch = 2;
             Search("garden");
             Call(search, "btnNextOffset_Click", null, EventArgs.Empty);
 
-            Assert.Equal(new[] { "Growing roses", "Tomatoes in the garden" }, Titles());
-            Assert.Equal(1, search.CurrentOffset);
+            Assert.Equal(new[] { "Tomatoes in the garden" }, Titles());
+            Assert.Equal(2, search.CurrentOffset);
+            Call(search, "btnPrevOffset_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Members login", "Growing roses" }, Titles());
         }
 
         [Fact]
@@ -132,7 +137,20 @@ namespace BookMarkManager.Tests
 
             Call(search, "btnNavigateAfter_Click", null, EventArgs.Empty);
 
-            Assert.Equal((string)((DataRowView)Grid.Rows[1].DataBoundItem)["DisplayUrl"], window.txtAddress.Text);
+            Assert.Equal((string)((DataRowView)Grid.Rows[1].DataBoundItem)["Url"], window.txtAddress.Text);
+        }
+
+        [Fact]
+        public void AutoNavigationStopsWhenANewSearchFindsNothing()
+        {
+            Search("garden");
+            Grid.CurrentCell = Grid.Rows[0].Cells[0];
+            Call(search, "cmdStartStopNavigation_Click", null, EventArgs.Empty);
+            Search("zeppelin");
+
+            Call(search, "timerAutoNavigation_Tick", null, EventArgs.Empty);
+
+            Assert.False(Field<System.Windows.Forms.Timer>(search, "timerAutoNavigation").Enabled);
         }
 
         [Fact]

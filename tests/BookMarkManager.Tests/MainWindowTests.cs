@@ -78,6 +78,18 @@ namespace BookMarkManager.Tests
         }
 
         [Fact]
+        public void ABookmarkListNarrowerThanItsScrollBarKeepsItsColumn()
+        {
+            using (BookmarksControl list = new BookmarksControl())
+            {
+                list.Width = 10;
+
+                DataGridViewColumn column = Field<DataGridView>(list, "grigliaBookmarks").Columns["colName"];
+                Assert.Equal(column.MinimumWidth, column.Width);
+            }
+        }
+
+        [Fact]
         public void LoadDataBuildsTheHierarchyUnderARootWithNoCategory()
         {
             Guid top = AddCategory("Top", Guid.Empty);
