@@ -27,8 +27,8 @@ namespace BookMarkManager.Controls
             this.colNrVisits = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colLastAccess = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.addToBookmarkToolStripMenuItem = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+            this.btnAddToBookmark = new System.Windows.Forms.ToolStripButton();
+            this.btnAddToBestSites = new System.Windows.Forms.ToolStripButton();
             this.btnGoTo = new System.Windows.Forms.ToolStripButton();
             this.btnUpdateBookmark = new System.Windows.Forms.ToolStripButton();
             this.btnDelete = new System.Windows.Forms.ToolStripButton();
@@ -37,7 +37,7 @@ namespace BookMarkManager.Controls
             this.nVisitsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ratingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lastVisitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.btnAuithenticationBox = new System.Windows.Forms.ToolStripButton();
+            this.btnAuthenticationBox = new System.Windows.Forms.ToolStripButton();
             this.toolStripContainer1.ContentPanel.SuspendLayout();
             this.toolStripContainer1.TopToolStripPanel.SuspendLayout();
             this.toolStripContainer1.SuspendLayout();
@@ -152,13 +152,13 @@ namespace BookMarkManager.Controls
             this.toolStrip1.BackColor = System.Drawing.Color.LightSkyBlue;
             this.toolStrip1.Dock = System.Windows.Forms.DockStyle.None;
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.addToBookmarkToolStripMenuItem,
-            this.toolStripButton2,
+            this.btnAddToBookmark,
+            this.btnAddToBestSites,
             this.btnGoTo,
             this.btnUpdateBookmark,
             this.btnDelete,
             this.toolStripSplitButton1,
-            this.btnAuithenticationBox});
+            this.btnAuthenticationBox});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
@@ -166,24 +166,24 @@ namespace BookMarkManager.Controls
             this.toolStrip1.Stretch = true;
             this.toolStrip1.TabIndex = 0;
             // 
-            // addToBookmarkToolStripMenuItem
+            // btnAddToBookmark
             // 
-            this.addToBookmarkToolStripMenuItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.addToBookmarkToolStripMenuItem.Image = global::BookMarkManager.Properties.Resources.AddToFavoritesHS;
-            this.addToBookmarkToolStripMenuItem.Name = "addToBookmarkToolStripMenuItem";
-            this.addToBookmarkToolStripMenuItem.Size = new System.Drawing.Size(23, 22);
-            this.addToBookmarkToolStripMenuItem.Text = "Add to Bookmark...";
-            this.addToBookmarkToolStripMenuItem.Click += new System.EventHandler(this.addToBookmarkToolStripMenuItem_Click);
+            this.btnAddToBookmark.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnAddToBookmark.Image = global::BookMarkManager.Properties.Resources.AddToFavoritesHS;
+            this.btnAddToBookmark.Name = "btnAddToBookmark";
+            this.btnAddToBookmark.Size = new System.Drawing.Size(23, 22);
+            this.btnAddToBookmark.Text = "Add to Bookmark...";
+            this.btnAddToBookmark.Click += new System.EventHandler(this.btnAddToBookmark_Click);
             // 
-            // toolStripButton2
+            // btnAddToBestSites
             // 
-            this.toolStripButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButton2.Image = global::BookMarkManager.Properties.Resources.bookmark_folder;
-            this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButton2.Text = "Add to Best Sites";
-            this.toolStripButton2.Click += new System.EventHandler(this.addToBestSitesToolStripMenuItem_Click);
+            this.btnAddToBestSites.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnAddToBestSites.Image = global::BookMarkManager.Properties.Resources.bookmark_folder;
+            this.btnAddToBestSites.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnAddToBestSites.Name = "btnAddToBestSites";
+            this.btnAddToBestSites.Size = new System.Drawing.Size(23, 22);
+            this.btnAddToBestSites.Text = "Add to Best Sites";
+            this.btnAddToBestSites.Click += new System.EventHandler(this.btnAddToBestSites_Click);
             // 
             // btnGoTo
             // 
@@ -194,7 +194,7 @@ namespace BookMarkManager.Controls
             this.btnGoTo.Size = new System.Drawing.Size(23, 22);
             this.btnGoTo.Text = "Navigate To";
             this.btnGoTo.ToolTipText = "GoToBookmark";
-            this.btnGoTo.Click += new System.EventHandler(this.newItem_GoToBookmark);
+            this.btnGoTo.Click += new System.EventHandler(this.btnGoTo_Click);
             // 
             // btnUpdateBookmark
             // 
@@ -215,7 +215,7 @@ namespace BookMarkManager.Controls
             this.btnDelete.Size = new System.Drawing.Size(23, 22);
             this.btnDelete.Text = "Delete";
             this.btnDelete.ToolTipText = "Delete Bookmark";
-            this.btnDelete.Click += new System.EventHandler(this.newItem_DeleteBookmark);
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
             // toolStripSplitButton1
             // 
@@ -260,15 +260,15 @@ namespace BookMarkManager.Controls
             this.lastVisitToolStripMenuItem.Text = "Date Last Visit";
             this.lastVisitToolStripMenuItem.Click += new System.EventHandler(this.lastVisitToolStripMenuItem_Click);
             // 
-            // btnAuithenticationBox
+            // btnAuthenticationBox
             // 
-            this.btnAuithenticationBox.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnAuithenticationBox.Image = global::BookMarkManager.Properties.Resources.security;
-            this.btnAuithenticationBox.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnAuithenticationBox.Name = "btnAuithenticationBox";
-            this.btnAuithenticationBox.Size = new System.Drawing.Size(23, 22);
-            this.btnAuithenticationBox.Text = "Authentication Box";
-            this.btnAuithenticationBox.Click += new System.EventHandler(this.btnAuithenticationBox_Click);
+            this.btnAuthenticationBox.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnAuthenticationBox.Image = global::BookMarkManager.Properties.Resources.security;
+            this.btnAuthenticationBox.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnAuthenticationBox.Name = "btnAuthenticationBox";
+            this.btnAuthenticationBox.Size = new System.Drawing.Size(23, 22);
+            this.btnAuthenticationBox.Text = "Authentication Box";
+            this.btnAuthenticationBox.Click += new System.EventHandler(this.btnAuthenticationBox_Click);
             // 
             // BookmarksControl
             // 
@@ -299,7 +299,7 @@ namespace BookMarkManager.Controls
         private System.Windows.Forms.DataGridViewTextBoxColumn colRating;
         private System.Windows.Forms.DataGridViewTextBoxColumn colNrVisits;
         private System.Windows.Forms.DataGridViewTextBoxColumn colLastAccess;
-        private System.Windows.Forms.ToolStripButton addToBookmarkToolStripMenuItem;
+        private System.Windows.Forms.ToolStripButton btnAddToBookmark;
         private System.Windows.Forms.ToolStripButton btnGoTo;
         private System.Windows.Forms.ToolStripButton btnUpdateBookmark;
         private System.Windows.Forms.ToolStripButton btnDelete;
@@ -308,7 +308,7 @@ namespace BookMarkManager.Controls
         private System.Windows.Forms.ToolStripMenuItem nVisitsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ratingToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem lastVisitToolStripMenuItem;
-        private System.Windows.Forms.ToolStripButton toolStripButton2;
-        private System.Windows.Forms.ToolStripButton btnAuithenticationBox;
+        private System.Windows.Forms.ToolStripButton btnAddToBestSites;
+        private System.Windows.Forms.ToolStripButton btnAuthenticationBox;
     }
 }

@@ -140,7 +140,7 @@ namespace BookMarkManager.Controls
             }
         }
 
-        private void newItem_DeleteBookmark(object sender, EventArgs e)
+        private void btnDelete_Click(object sender, EventArgs e)
         {
             try
             {
@@ -171,7 +171,7 @@ namespace BookMarkManager.Controls
             }
         }
 
-        private void newItem_GoToBookmark(object sender, EventArgs e)
+        private void btnGoTo_Click(object sender, EventArgs e)
         {
             this.NavigateTo();
         }
@@ -265,7 +265,7 @@ namespace BookMarkManager.Controls
 
         #endregion
 
-        private void addToBestSitesToolStripMenuItem_Click(object sender, EventArgs e)
+        private void btnAddToBestSites_Click(object sender, EventArgs e)
         {
             this.AddToBestSite();
         }
@@ -301,7 +301,7 @@ namespace BookMarkManager.Controls
             this.RefreshBookmarks();
         }
 
-        private void addToBookmarkToolStripMenuItem_Click(object sender, EventArgs e)
+        private void btnAddToBookmark_Click(object sender, EventArgs e)
         {
             if (this.AddToBookMarkEvent != null)
                 AddToBookMarkEvent(this, EventArgs.Empty);
@@ -415,7 +415,7 @@ namespace BookMarkManager.Controls
             ForeOther.Dispose();
         }
 
-        private void btnAuithenticationBox_Click(object sender, EventArgs e)
+        private void btnAuthenticationBox_Click(object sender, EventArgs e)
         {
             // Returns without a message when nothing is selected, unlike the other actions.
             if (BookmarkSelected == null) return;

@@ -88,7 +88,7 @@ namespace BookMarkManager.Tests
                 window.gridPage.Rows[3].Cells["defaultValue"].Value = "club";
                 Call(window, "gridPage_CellEndEdit", null, null);
 
-                Call(window.bookmarksControl, "btnAuithenticationBox_Click", null, EventArgs.Empty);
+                Call(window.bookmarksControl, "btnAuthenticationBox_Click", null, EventArgs.Empty);
                 window.Navigate(other);
                 window.Navigate(login);
 

@@ -171,7 +171,7 @@ namespace BookMarkManager.Tests
             window.Navigate(page);
             Select("News");
             AnswerDialog<FormBook>(f => { f.txtName.Text = "Daily"; f.numRating.Value = 4; f.btnOk.PerformClick(); });
-            Call(window.bookmarksControl, "addToBookmarkToolStripMenuItem_Click", null, EventArgs.Empty);
+            Call(window.bookmarksControl, "btnAddToBookmark_Click", null, EventArgs.Empty);
 
             BookMark.BookmarksRow added = Assert.Single(window.bookmarksControl.Bookmarks.Rows.Cast<BookMark.BookmarksRow>());
             Assert.Equal(page, added.URL);
@@ -212,7 +212,7 @@ namespace BookMarkManager.Tests
             SelectBookmark("Daily");
             DateTime before = DateTime.Now.AddSeconds(-1);
 
-            Call(window.bookmarksControl, "newItem_GoToBookmark", null, EventArgs.Empty);
+            Call(window.bookmarksControl, "btnGoTo_Click", null, EventArgs.Empty);
 
             Assert.Equal(page, window.txtAddress.Text);
             BookMark.BookmarksRow saved = BookmarkDB.SelectByID(id);
@@ -229,11 +229,11 @@ namespace BookMarkManager.Tests
             SelectBookmark("Daily");
 
             AnswerDialog<FormBestSite>(f => f.Close());
-            Call(window.bookmarksControl, "addToBestSitesToolStripMenuItem_Click", null, EventArgs.Empty);
+            Call(window.bookmarksControl, "btnAddToBestSites_Click", null, EventArgs.Empty);
             Assert.Equal(0L, Scalar("SELECT count(*) FROM BestSites"));
 
             AnswerDialog<FormBestSite>(f => f.btnOk.PerformClick());
-            Call(window.bookmarksControl, "addToBestSitesToolStripMenuItem_Click", null, EventArgs.Empty);
+            Call(window.bookmarksControl, "btnAddToBestSites_Click", null, EventArgs.Empty);
             Assert.Equal(id, Scalar("SELECT IdBookmark FROM BestSites WHERE Name = 'Daily'"));
         }
     }
