@@ -20,10 +20,10 @@ namespace BookMarkManager.Controls
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CategoryManager));
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripButton();
+            this.btnNewCategory = new System.Windows.Forms.ToolStripButton();
+            this.btnSearchCategory = new System.Windows.Forms.ToolStripButton();
+            this.btnUpdateCategory = new System.Windows.Forms.ToolStripButton();
+            this.btnDeleteCategory = new System.Windows.Forms.ToolStripButton();
             this.btnRefresh = new System.Windows.Forms.ToolStripButton();
             this.pnlCategorySearch = new System.Windows.Forms.Panel();
             this.txtCategory = new System.Windows.Forms.TextBox();
@@ -37,10 +37,10 @@ namespace BookMarkManager.Controls
             // 
             this.toolStrip1.BackColor = System.Drawing.Color.LightSkyBlue;
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem2,
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem4,
+            this.btnNewCategory,
+            this.btnSearchCategory,
+            this.btnUpdateCategory,
+            this.btnDeleteCategory,
             this.btnRefresh});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
@@ -49,47 +49,47 @@ namespace BookMarkManager.Controls
             this.toolStrip1.TabIndex = 3;
             this.toolStrip1.Text = "toolStrip1";
             // 
-            // toolStripMenuItem2
+            // btnNewCategory
             // 
-            this.toolStripMenuItem2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripMenuItem2.Image = global::BookMarkManager.Properties.Resources.NewFolderHS;
-            this.toolStripMenuItem2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(23, 22);
-            this.toolStripMenuItem2.Text = "New Category";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.btnNewCategory_Click);
+            this.btnNewCategory.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnNewCategory.Image = global::BookMarkManager.Properties.Resources.NewFolderHS;
+            this.btnNewCategory.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnNewCategory.Name = "btnNewCategory";
+            this.btnNewCategory.Size = new System.Drawing.Size(23, 22);
+            this.btnNewCategory.Text = "New Category";
+            this.btnNewCategory.Click += new System.EventHandler(this.btnNewCategory_Click);
             // 
-            // toolStripMenuItem1
+            // btnSearchCategory
             // 
-            this.toolStripMenuItem1.CheckOnClick = true;
-            this.toolStripMenuItem1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripMenuItem1.Image = global::BookMarkManager.Properties.Resources.SearchFolderHS;
-            this.toolStripMenuItem1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(23, 22);
-            this.toolStripMenuItem1.Text = "Search Category";
-            this.toolStripMenuItem1.Visible = false;
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.picSearch_Click);
+            this.btnSearchCategory.CheckOnClick = true;
+            this.btnSearchCategory.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnSearchCategory.Image = global::BookMarkManager.Properties.Resources.SearchFolderHS;
+            this.btnSearchCategory.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnSearchCategory.Name = "btnSearchCategory";
+            this.btnSearchCategory.Size = new System.Drawing.Size(23, 22);
+            this.btnSearchCategory.Text = "Search Category";
+            this.btnSearchCategory.Visible = false;
+            this.btnSearchCategory.Click += new System.EventHandler(this.picSearch_Click);
             // 
-            // toolStripMenuItem3
+            // btnUpdateCategory
             // 
-            this.toolStripMenuItem3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripMenuItem3.Image = global::BookMarkManager.Properties.Resources.RenameFolderHS;
-            this.toolStripMenuItem3.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(23, 22);
-            this.toolStripMenuItem3.Text = "Rename Category";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.btnUpdateCategory_Click);
+            this.btnUpdateCategory.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnUpdateCategory.Image = global::BookMarkManager.Properties.Resources.RenameFolderHS;
+            this.btnUpdateCategory.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnUpdateCategory.Name = "btnUpdateCategory";
+            this.btnUpdateCategory.Size = new System.Drawing.Size(23, 22);
+            this.btnUpdateCategory.Text = "Rename Category";
+            this.btnUpdateCategory.Click += new System.EventHandler(this.btnUpdateCategory_Click);
             // 
-            // toolStripMenuItem4
+            // btnDeleteCategory
             // 
-            this.toolStripMenuItem4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripMenuItem4.Image = global::BookMarkManager.Properties.Resources.DeleteFolderHS;
-            this.toolStripMenuItem4.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.Size = new System.Drawing.Size(23, 22);
-            this.toolStripMenuItem4.Text = "Delete Category";
-            this.toolStripMenuItem4.Click += new System.EventHandler(this.btnDeleteCategory_Click);
+            this.btnDeleteCategory.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnDeleteCategory.Image = global::BookMarkManager.Properties.Resources.DeleteFolderHS;
+            this.btnDeleteCategory.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnDeleteCategory.Name = "btnDeleteCategory";
+            this.btnDeleteCategory.Size = new System.Drawing.Size(23, 22);
+            this.btnDeleteCategory.Text = "Delete Category";
+            this.btnDeleteCategory.Click += new System.EventHandler(this.btnDeleteCategory_Click);
             // 
             // btnRefresh
             // 
@@ -185,10 +185,10 @@ namespace BookMarkManager.Controls
         private System.Windows.Forms.Panel pnlCategorySearch;
         private System.Windows.Forms.TextBox txtCategory;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ToolStripButton toolStripMenuItem2;
-        private System.Windows.Forms.ToolStripButton toolStripMenuItem1;
-        private System.Windows.Forms.ToolStripButton toolStripMenuItem3;
-        private System.Windows.Forms.ToolStripButton toolStripMenuItem4;
+        private System.Windows.Forms.ToolStripButton btnNewCategory;
+        private System.Windows.Forms.ToolStripButton btnSearchCategory;
+        private System.Windows.Forms.ToolStripButton btnUpdateCategory;
+        private System.Windows.Forms.ToolStripButton btnDeleteCategory;
         private System.Windows.Forms.ToolStripButton btnRefresh;
     }
 }

@@ -309,7 +309,7 @@ namespace BookMarkManager.Controls
 
         private void treeCategories_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 46)
+            if (e.KeyCode == Keys.Delete)
             {
                 DeleteCategory();
             }
