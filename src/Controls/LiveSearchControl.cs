@@ -127,7 +127,7 @@ namespace BookMarkManager.Controls
             this.txtQuery.Name = "txtQuery";
             this.txtQuery.Size = new Size(202, 20);
             this.txtQuery.TabIndex = 0;
-            this.txtQuery.KeyDown += new KeyEventHandler(this.textBox1_KeyDown);
+            this.txtQuery.KeyDown += new KeyEventHandler(this.txtQuery_KeyDown);
             // 
             // label1
             // 
@@ -436,7 +436,7 @@ namespace BookMarkManager.Controls
             get { return objBkm; }
             set { objBkm = value; }
         }
-        private void textBox1_KeyDown(object sender, KeyEventArgs e)
+        private void txtQuery_KeyDown(object sender, KeyEventArgs e)
         {
             // ObjBkm must be assigned before the user types in the query box, since it is
             // dereferenced here without a null check.
