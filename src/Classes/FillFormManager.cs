@@ -56,7 +56,6 @@ namespace BookMarkManager.Classes
                 if (!(item is IHTMLElement))
                     continue;
 
-                IHTMLElement elem = (IHTMLElement)item;
                 if (item is IHTMLInputElement)
                 {
                     HTMLInputElementClass inputElem = (HTMLInputElementClass)item;

@@ -239,7 +239,6 @@ namespace BookMarkManager.Controls
         {
             if (e.Button == MouseButtons.Right)
             {
-                Point clientPoint = grigliaBookmarks.PointToClient(new Point(e.X, e.Y));
                 DataGridView.HitTestInfo info = grigliaBookmarks.HitTest(e.X, e.Y);
 
                 // Only a press on a data cell starts a drag; headers and empty space return early.
@@ -331,7 +330,7 @@ namespace BookMarkManager.Controls
             Rectangle rec = new Rectangle(e.CellBounds.X + 1, e.CellBounds.Y + 1, e.CellBounds.Width - 4, e.CellBounds.Height - 4);
 
             Brush gridBrush = new SolidBrush(this.grigliaBookmarks.GridColor);
-            Brush backBrush = new SolidBrush(e.CellStyle.BackColor); ;
+            Brush backBrush = new SolidBrush(e.CellStyle.BackColor);
             if ((e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
             {
                 backBrush.Dispose();
@@ -373,8 +372,6 @@ namespace BookMarkManager.Controls
                 if (paintName)
                 {
                     RectangleF areaName = new RectangleF(new PointF(e.CellBounds.X + 2, posyStart), new SizeF(e.CellBounds.Width - 4, posyStart + heightNames));
-                    float posy = e.CellBounds.Top + 2;
-                    float posx = e.CellBounds.Left + 2;
                     e.Graphics.FillRectangle(backNames, areaName.X, areaName.Top, areaName.Width - 2, heightNames);
                     e.Graphics.DrawString(textName, e.CellStyle.Font, ForeNames, areaName, fmt);
                     e.Graphics.DrawLine(pencil, areaName.X, areaName.Height + 2, areaName.Width, areaName.Height + 2);

@@ -516,7 +516,7 @@ namespace BookMarkManager.Controls
                 //End set search parameters
 
                 // Web service object.
-                SearchResponse response = (SearchResponse)LiveSearchWS.Search(request);
+                SearchResponse response = LiveSearchWS.Search(request);
 
                 DataTable dtResults = GetDataResults(response);
                 // Column auto-generation is turned off so the grid keeps its single designer
@@ -701,9 +701,6 @@ namespace BookMarkManager.Controls
                           if (showTitle)
                           {
                               RectangleF recTitle = new RectangleF(new PointF(e.CellBounds.X + 2, rowTop), new SizeF(e.CellBounds.Width - 4, rowTop + titleHeight));
-
-                              float DrawCountY = e.CellBounds.Top + 2;
-                              float ControlsTop = e.CellBounds.Left + 2;
 
                               // draw items
                               e.Graphics.FillRectangle(Brushes.LightYellow, recTitle.X, recTitle.Top, recTitle.Width - 2,

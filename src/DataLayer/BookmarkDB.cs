@@ -311,23 +311,20 @@ namespace BookMarkManager.DataLayer
             // command runs.
             cmd = new SQLiteCommand(SQLquery, cnn);
             
-            SQLquery += string.Format(
-                " AND IdCategory=@IdCategory ");
+            SQLquery += " AND IdCategory=@IdCategory ";
             cmd.Parameters.AddWithValue("IdCategory", idCategory.ToString());
             // Only string.Empty skips this filter. A null name is not equal to string.Empty, and
             // null + "%" is just "%", which matches every non-null name.
             if (name != string.Empty)
             {
-               SQLquery += string.Format(
-                " AND Bookmarks.Name LIKE @Name ");
+               SQLquery += " AND Bookmarks.Name LIKE @Name ";
                // This is a prefix match: "goo" becomes "goo%" and matches "google" but not "my
                // goo".
                cmd.Parameters.AddWithValue("Name", name + "%");
             }
            if (shortDescription != string.Empty)
            {
-               SQLquery += string.Format(
-                " AND ShortDescription LIKE @ShortDescription ");
+               SQLquery += " AND ShortDescription LIKE @ShortDescription ";
                // This is a substring match on both sides: "news" becomes "%news%".
                cmd.Parameters.AddWithValue("ShortDescription", "%"+shortDescription+"%");
            }
